@@ -1,0 +1,13 @@
+namespace PelteVio {
+    using System;
+    using System.Windows.Forms;
+
+    static class Program {
+        [STAThread]
+        static void Main(string[] args) {
+            Application.EnableVisualStyles();
+            Application.SetCompatibleTextRenderingDefault(false);
+            Application.Run(new MainForm());
+        }
+    }
+}
