@@ -173,12 +173,14 @@ namespace PelteVio
 
             Text = APPLICATION_TITLE;
 
+            // Read before updateCombo, whose selection saves "Automatic" over it.
+            String sname = Properties.Settings.Default.Serial;
+
             loadConfiguration(Properties.Settings.Default.Config);
             setLanguage(Properties.Settings.Default.Language);
             resetBoxes();
             updateCombo();
 
-            String sname = Properties.Settings.Default.Serial;
             int savedindex = -1;
 
             for (int i = 0; i < comboConn.Items.Count; i++)
@@ -371,7 +373,7 @@ namespace PelteVio
 
         private void updateCombo()
         {
-            PortInfo[] infos = RTComm.getPorts();
+            PortInfo[] infos = RT150Comm.getPorts();
 
             comboConn.Items.Clear();
 
@@ -534,7 +536,7 @@ namespace PelteVio
             return err;
         }
 
-        public static int send_slices(RTComm comm)
+        public static int send_slices(RT150Comm comm)
         {
             int err = ERROR_OPENING_PORT;
             byte[] file_content = Properties.Resources.VM14_rtmed;
@@ -587,7 +589,7 @@ namespace PelteVio
             return err;
         }
 
-        private void send_application(RTComm comm)
+        private void send_application(RT150Comm comm)
         {
             Splash spl = new Splash(APPLICATION_TITLE, Lang.get(Lang.APP_UPDATING), 1000);
             spl.show();
@@ -652,7 +654,7 @@ namespace PelteVio
 
             buttonWrite.Enabled = false;
 
-            RTComm comm = new RTComm();
+            RT150Comm comm = new RT150Comm();
             bool opened = comm.open(pname);
             if (!opened)
             {
@@ -806,7 +808,7 @@ namespace PelteVio
             // Automatic port
             if (comboConn.SelectedIndex == 0)
             {
-                PortInfo[] infos = RTComm.getPorts();
+                PortInfo[] infos = RT150Comm.getPorts();
                 if (infos.Length == 0)
                 {
                     MessageBox.Show(Lang.get(Lang.ERROR_NO_PORT), Lang.get(Lang.ERROR));
@@ -986,7 +988,7 @@ namespace PelteVio
         {
             int err = ERROR_NO_TRANSPONDER_FOUND;
 
-            RTComm comm = new RTComm();
+            RT150Comm comm = new RT150Comm();
             bool opened = comm.open(pname);
             if (!opened)
             {
@@ -1140,7 +1142,7 @@ namespace PelteVio
             // Automatic port
             if (comboConn.SelectedIndex == 0)
             {
-                PortInfo[] infos = RTComm.getPorts();
+                PortInfo[] infos = RT150Comm.getPorts();
                 if (infos.Length == 0)
                 {
                     MessageBox.Show(Lang.get(Lang.ERROR_NO_PORT), Lang.get(Lang.ERROR));

@@ -90,7 +90,7 @@ namespace PelteVio
         private static byte[] CMD_UNLOCK = new byte[] { 0x02 };
         private static byte[] CMD_SEND_BYTES = new byte[] { 0x03 };
 
-        private SerialPort m_port;
+        internal SerialPort m_port;
 
         private void send_escaped_bytes(byte[] bytes, int offset, int length)
         {

@@ -48,11 +48,9 @@ namespace PelteVio
         }
 
         // Phone number setter.
-        // The number can only be 12 characters long, composed of numbers and a space character.
+        // The number can only be 12 characters long after an optional '+', composed of numbers and a space character.
         public void setPhone(string phone)
         {
-            if (phone.Length > 12)
-                throw new ArgumentOutOfRangeException();
             if (phone.Length > 0 && phone[0] == '+')
             {
                 plus = true;
@@ -60,6 +58,8 @@ namespace PelteVio
             }
             else
                 plus = false;
+            if (phone.Length > 12)
+                throw new ArgumentOutOfRangeException();
             for (int i = 0; i < phone_number.Length; i++)
             {
                 if (i < phone.Length)
