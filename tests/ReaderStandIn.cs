@@ -13,12 +13,17 @@ namespace PelteVio.Tests
         private readonly Process socat;
 
         public ReaderStandIn(params string[] args)
-            : this("mono " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reader.exe") + " " + LINK + " " + string.Join(" ", args))
+            : this(true, "mono " + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Reader.exe") + " " + LINK + " " + string.Join(" ", args))
         {
         }
 
         // Any program at the other end, for a reader that does not answer.
-        public ReaderStandIn(string command)
+        public static ReaderStandIn Running(string command)
+        {
+            return new ReaderStandIn(true, command);
+        }
+
+        private ReaderStandIn(bool exec, string command)
         {
             ProcessStartInfo start = new ProcessStartInfo("socat", "pty,link=" + LINK + ",rawer \"EXEC:" + command + "\"");
             start.UseShellExecute = false;

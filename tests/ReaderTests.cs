@@ -73,7 +73,7 @@ namespace PelteVio.Tests
                 else if (reader == "none")
                     standIn = new ReaderStandIn();
                 else if (reader == "silent")
-                    standIn = new ReaderStandIn("sleep 60");
+                    standIn = ReaderStandIn.Running("sleep 60");
                 using (standIn)
                 {
                     MainForm form = Ui.Main();

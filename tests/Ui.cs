@@ -21,6 +21,7 @@ namespace PelteVio.Tests
             string data = Path.Combine(Path.GetTempPath(), "peltevio-tests-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(data);
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", data);
+            Environment.SetEnvironmentVariable("http_proxy", "http://127.0.0.1:" + ServerStandIn.PORT);
             // The thread reads a local: Ui's own fields wait for this constructor to end.
             BlockingCollection<Action> actions = queue;
             Thread thread = new Thread(() => { foreach (Action a in actions.GetConsumingEnumerable()) a(); });

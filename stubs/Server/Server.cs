@@ -24,7 +24,11 @@ namespace Server
             while (true)
             {
                 TcpClient client = listener.AcceptTcpClient();
-                new Thread(() => serve(client, data)).Start();
+                new Thread(() =>
+                {
+                    try { serve(client, data); }
+                    catch (IOException) { }   // the client hung up
+                }).Start();
             }
         }
 

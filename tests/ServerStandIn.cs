@@ -1,0 +1,52 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+
+namespace PelteVio.Tests
+{
+    // The update-server replacement of stubs/Server, the test host's http_proxy.
+    class ServerStandIn : IDisposable
+    {
+        public static readonly int PORT = FreePort();
+        private readonly Process server;
+
+        // Serves the shipped data, with the files given (name, content) put in its place.
+        public ServerStandIn(params string[] replaced)
+        {
+            string data = Path.Combine(Environment.CurrentDirectory, "data");
+            Directory.CreateDirectory(data);
+            foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
+                File.Copy(file, Path.Combine(data, Path.GetFileName(file)), true);
+            for (int i = 0; i < replaced.Length; i += 2)
+                File.WriteAllText(Path.Combine(data, replaced[i]), replaced[i + 1]);
+
+            ProcessStartInfo start = new ProcessStartInfo("mono",
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server.exe") + " " + PORT + " " + data);
+            start.UseShellExecute = false;
+            server = Process.Start(start);
+            for (int i = 0; i < 50; i++)
+            {
+                try { new TcpClient("127.0.0.1", PORT).Close(); return; }
+                catch (SocketException) { Thread.Sleep(100); }
+            }
+        }
+
+        private static int FreePort()
+        {
+            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public void Dispose()
+        {
+            server.Kill();
+            server.WaitForExit();
+        }
+    }
+}

@@ -1,0 +1,68 @@
+using System.IO;
+using System.Windows.Forms;
+using Xunit;
+
+namespace PelteVio.Tests
+{
+    // Start-up update check and RT150 update, against the update-server replacement.
+    public class ServerTests
+    {
+        [Theory]
+        [InlineData(0, new[] { "0: Basic", "1: Dog" })]   // served CFG=0001 differs: downloaded and saved
+        [InlineData(1, new[] { "0: Basic" })]             // same version: kept
+        public void StartChecksTheVersionAndDownloadsTheConfiguration(int saved, string[] shown)
+        {
+            Ui.Run(() =>
+            {
+                Ui.Fresh();
+                Properties.Settings.Default.ConfigVersion = saved;
+                Properties.Settings.Default.Save();
+                using (new ServerStandIn())
+                {
+                    // As Program.Main does.
+                    Splash splash = new Splash("Medical Record. Version 1.03", Lang.get(Lang.CHECK_UPDATES), 0);
+                    splash.show();
+                    Ui.Call(typeof(Program), "checkVersion", splash);
+                    splash.close();
+                }
+                Properties.Settings.Default.Reload();
+                Assert.Equal(1, Properties.Settings.Default.ConfigVersion);
+                MainForm form = Ui.Main();
+                Assert.Equal(shown, Ui.Get<ComboBox>(form, "comboVac").Items.Captions());
+                form.Close();
+            });
+        }
+
+        [Theory]
+        [InlineData(null, "Success")]
+        [InlineData("100", "Bad configuration file downloaded from internet")]
+        [InlineData("", "Could not download configuration from internet")]
+        public void UpdateRT150(string served, string message)
+        {
+            Ui.Run(() =>
+            {
+                Ui.Fresh();
+                ServerStandIn server = null;
+                if (served == null)
+                    server = new ServerStandIn();
+                else if (served != "")
+                    server = new ServerStandIn("medical_record_config_raw", new string('x', int.Parse(served)));
+                using (server)
+                using (new ReaderStandIn("--rt150"))
+                {
+                    MainForm form = Ui.Main();
+                    using (Dialogs d = new Dialogs())
+                    {
+                        Ui.Get<ToolStripMenuItem>(form, "updateRT150MenuItem").PerformClick();
+                        Assert.Equal(message, d.Text);
+                    }
+                    if (served == null)
+                        Assert.Equal(File.ReadAllBytes("data/medical_record_config_raw"), File.ReadAllBytes(ReaderStandIn.LINK + ".rt150"));
+                    else
+                        Assert.False(File.Exists(ReaderStandIn.LINK + ".rt150"));
+                    form.Close();
+                }
+            });
+        }
+    }
+}
