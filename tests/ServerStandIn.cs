@@ -26,7 +26,10 @@ namespace PelteVio.Tests
             ProcessStartInfo start = new ProcessStartInfo("mono",
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server.exe") + " " + PORT + " " + data);
             start.UseShellExecute = false;
+            start.RedirectStandardOutput = true;   // drained: a full pipe would stop the server
             server = Process.Start(start);
+            server.OutputDataReceived += (sender, e) => { };
+            server.BeginOutputReadLine();
             for (int i = 0; i < 50; i++)
             {
                 try { new TcpClient("127.0.0.1", PORT).Close(); return; }
