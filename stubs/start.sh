@@ -1,7 +1,8 @@
 #!/usr/bin/env bash
 # Starts the program with the stand-ins of stubs/, in the working folder run/ (or $WORK):
 # the reader stand-in on COM5 (a pseudo-terminal made by socat), the update-server replacement
-# on 127.0.0.1:$PORT as the program's http_proxy, the Bluetooth devices file bluetooth.txt.
+# on 127.0.0.1:$PORT as the program's http_proxy, the Bluetooth devices file bluetooth.txt,
+# ALSA's null device for its sounds.
 #   bash stubs/start.sh                      reader holding stubs/Reader/sample.transponder
 #   bash stubs/start.sh READER-OPTIONS...    e.g. --transponder FILE, --app 5.4, --rt150;
 #                                            options replace the sample: --app 5.5 alone, no transponder
@@ -26,4 +27,4 @@ server=$!
 trap 'kill $reader $server 2> /dev/null' EXIT
 sleep 1
 
-http_proxy=http://127.0.0.1:$port LD_PRELOAD=$work/libmodemlines.so mono "$root/src/bin/Debug/net48/PelteVio.exe"
+http_proxy=http://127.0.0.1:$port LD_PRELOAD=$work/libmodemlines.so ALSA_CONFIG_PATH=$root/stubs/asound.conf mono "$root/src/bin/Debug/net48/PelteVio.exe"

@@ -13,7 +13,7 @@ namespace PelteVio.Tests
         public static readonly int PORT = FreePort();
         private readonly Process server;
 
-        // Serves the shipped data, with the files given (name, content) put in its place.
+        // Serves the shipped data, with the files given (name, content) put in its place, or removed.
         public ServerStandIn(params string[] replaced)
         {
             string data = Path.Combine(Environment.CurrentDirectory, "data");
@@ -21,7 +21,10 @@ namespace PelteVio.Tests
             foreach (string file in Directory.GetFiles(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data")))
                 File.Copy(file, Path.Combine(data, Path.GetFileName(file)), true);
             for (int i = 0; i < replaced.Length; i += 2)
-                File.WriteAllText(Path.Combine(data, replaced[i]), replaced[i + 1]);
+                if (replaced[i + 1] == null)
+                    File.Delete(Path.Combine(data, replaced[i]));
+                else
+                    File.WriteAllText(Path.Combine(data, replaced[i]), replaced[i + 1]);
 
             ProcessStartInfo start = new ProcessStartInfo("mono",
                 Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server.exe") + " " + PORT + " " + data);
@@ -37,13 +40,22 @@ namespace PelteVio.Tests
             }
         }
 
+        // Below the ephemeral range: a connection to a free port there may meet itself.
         private static int FreePort()
         {
-            TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-            listener.Start();
-            int port = ((IPEndPoint)listener.LocalEndpoint).Port;
-            listener.Stop();
-            return port;
+            for (int port = 20000; ; port++)
+            {
+                try
+                {
+                    TcpListener listener = new TcpListener(IPAddress.Loopback, port);
+                    listener.Start();
+                    listener.Stop();
+                    return port;
+                }
+                catch (SocketException)
+                {
+                }
+            }
         }
 
         public void Dispose()

@@ -36,18 +36,14 @@ namespace PelteVio.Tests
         [Theory]
         [InlineData(null, "Success")]
         [InlineData("100", "Bad configuration file downloaded from internet")]
-        [InlineData("", "Could not download configuration from internet")]
+        [InlineData("", "Could not download configuration from internet")]   // not served
         public void UpdateRT150(string served, string message)
         {
             Ui.Run(() =>
             {
                 Ui.Fresh();
-                ServerStandIn server = null;
-                if (served == null)
-                    server = new ServerStandIn();
-                else if (served != "")
-                    server = new ServerStandIn("medical_record_config_raw", new string('x', int.Parse(served)));
-                using (server)
+                using (served == null ? new ServerStandIn()
+                    : new ServerStandIn("medical_record_config_raw", served == "" ? null : new string('x', int.Parse(served))))
                 using (new ReaderStandIn("--rt150"))
                 {
                     MainForm form = Ui.Main();
