@@ -23,6 +23,7 @@ namespace PelteVio.Tests
             return new ReaderStandIn(true, command);
         }
 
+        // The bool only tells this constructor from the params one.
         private ReaderStandIn(bool exec, string command)
         {
             ProcessStartInfo start = new ProcessStartInfo("socat", "pty,link=" + LINK + ",rawer \"EXEC:" + command + "\"");
