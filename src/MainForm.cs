@@ -515,6 +515,11 @@ namespace PelteVio
                 catch (Exception)
                 {
                     record.setVeterinaryNumber(0);
+                    if (boxVet.Text.Length != 0)
+                    {
+                        boxVet.BackColor = Color.Red;
+                        err = 1;
+                    }
                 }
             }
 
@@ -568,7 +573,7 @@ namespace PelteVio
                     if (read_byte != 130)
                     {
                         err = ERROR_BAD_APPLICATION;
-                        break;
+                        return err;
                     }
                 }
 

@@ -60,7 +60,8 @@ namespace PelteVio
                         string rest = text.Substring(url + 7);
                         
                         // Cut the URL at the end of the line.
-                        rest = rest.Substring(0, rest.IndexOf('\n'));
+                        if (rest.IndexOf('\n') >= 0)
+                            rest = rest.Substring(0, rest.IndexOf('\n'));
 
                         // Open the updated Web site and exit.
                         Uri link;

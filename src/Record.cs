@@ -30,6 +30,7 @@ namespace PelteVio
         {
             vet_number = 0;
             phone_number = new char[12];
+            setPhone("");
             vaccines = new Vaccination[4];
             for (int i = 0; i < vaccines.Length; i++)
                 vaccines[i] = new Vaccination();
@@ -58,7 +59,7 @@ namespace PelteVio
             }
             else
                 plus = false;
-            if (phone.Length > 12)
+            if (phone.Length > 12 || phone.Trim("0123456789 ".ToCharArray()).Length != 0)
                 throw new ArgumentOutOfRangeException();
             for (int i = 0; i < phone_number.Length; i++)
             {
@@ -277,7 +278,7 @@ namespace PelteVio
         // Hash code generator.
         public override int GetHashCode()
         {
-            return base.GetHashCode();
+            return vet_number ^ (cfg << 27) ^ new string(phone_number).GetHashCode();
         }
 
         // Equality operator.
@@ -366,7 +367,7 @@ namespace PelteVio
 
             int offset = dst_count - 1;
             int dst_bit = 0;
-            for (i = 0; (i < src_count) && (offset < dst_count); )
+            for (i = 0; (i < src_count) && (offset >= 0); )
             {
                 // Set bit
                 if ((src[src_count - 1] & 0x01) != 0)

@@ -4,7 +4,7 @@
 # on 127.0.0.1:$PORT as the program's http_proxy, the Bluetooth devices file bluetooth.txt,
 # ALSA's null device for its sounds.
 #   bash stubs/start.sh                      reader holding stubs/Reader/sample.transponder
-#   bash stubs/start.sh READER-OPTIONS...    e.g. --transponder FILE, --app 5.4, --rt150;
+#   bash stubs/start.sh READER-OPTIONS...    e.g. --transponder FILE, --app 5.4, --rt150, --reject-slices;
 #                                            options replace the sample: --app 5.5 alone, no transponder
 # Where there is no display: xvfb-run -a bash stubs/start.sh
 set -euo pipefail

@@ -108,18 +108,27 @@ namespace PelteVio.Tests
             });
         }
 
-        [Fact]
-        public void AnOlderReaderApplicationIsUpdated()
+        [Theory]
+        [InlineData(false, "Reader has been updated, please scan a transponder again")]
+        [InlineData(true, "Failed to update")]   // a slice refused: no commit
+        public void AnOlderReaderApplicationIsUpdated(bool reject, string message)
         {
             Ui.Run(() =>
             {
                 Ui.Fresh();
-                using (new ReaderStandIn("--app", "5.4", "--transponder", ReaderStandIn.Transponder(123456789012, 250, Sample())))
+                string transponder = ReaderStandIn.Transponder(123456789012, 250, Sample());
+                using (reject ? new ReaderStandIn("--app", "5.4", "--reject-slices", "--transponder", transponder)
+                    : new ReaderStandIn("--app", "5.4", "--transponder", transponder))
                 {
                     MainForm form = Ui.Main();
-                    Assert.Equal("Reader has been updated, please scan a transponder again", Read(form));
-                    Assert.Equal(Properties.Resources.VM14_rtmed, File.ReadAllBytes(ReaderStandIn.LINK + ".app"));
-                    Assert.Equal("found a transponder in reader memory", Read(form));
+                    Assert.Equal(message, Read(form));
+                    if (reject)
+                        Assert.False(File.Exists(ReaderStandIn.LINK + ".app"));
+                    else
+                    {
+                        Assert.Equal(Properties.Resources.VM14_rtmed, File.ReadAllBytes(ReaderStandIn.LINK + ".app"));
+                        Assert.Equal("found a transponder in reader memory", Read(form));
+                    }
                     form.Close();
                 }
             });

@@ -21,6 +21,7 @@ namespace PelteVio.Tests
             back.deserialize(record.serialize());
 
             Assert.Equal(record, back);
+            Assert.Equal(record.GetHashCode(), back.GetHashCode());
             Assert.Equal("+336123456789", back.getPhone());
             Assert.Equal(99999999, back.getVeterinaryNumber());
             Assert.Equal(31, back.getConfiguration());
@@ -28,6 +29,17 @@ namespace PelteVio.Tests
             Assert.Equal(12, back.getVaccineMonth(3));
             Assert.True(back.isVaccineClear(1));
             Assert.True(back.getDesexed());
+        }
+
+        [Fact]
+        public void OnlyDigitsAndSpacesMakeAPhone()
+        {
+            Record back = new Record();
+            back.deserialize(new Record().serialize());   // a phone never set
+            Assert.Equal(new Record(), back);
+            Assert.Equal("", back.getPhone());
+
+            Assert.Throws<System.ArgumentOutOfRangeException>(() => back.setPhone("12-34"));
         }
     }
 }

@@ -17,10 +17,11 @@ namespace PelteVio.Tests
         [Theory]
         [InlineData("buttonCancel", "", "boxVet=1", null, "")]
         [InlineData("buttonConfirm", "wrong", "boxVet=1", null, "Bad password")]
-        [InlineData("buttonConfirm", "", "month0=13 year0=2024", "month0", "Bad value")]
-        [InlineData("buttonConfirm", "", "month0=12 year0=2053", "year0", "Bad value")]
+        [InlineData("buttonConfirm", "", "month0=13;year0=2024", "month0", "Bad value")]
+        [InlineData("buttonConfirm", "", "month0=12;year0=2053", "year0", "Bad value")]
         [InlineData("buttonConfirm", "", "boxPhone=3361234567890", "boxPhone", "Bad value")]
         [InlineData("buttonConfirm", "", "boxVet=12a", "boxVet", "Bad value")]
+        [InlineData("buttonConfirm", "", "boxVet=12 34", "boxVet", "Bad value")]   // passes the character check, not the parse
         [InlineData("buttonConfirm", "", "year2=2024", "month2", "Bad value")]
         [InlineData("buttonConfirm", "", "month3=5", "year3", "Bad value")]
         public void PasswordAndFieldChecks(string button, string password, string fields, string red, string message)
@@ -29,7 +30,7 @@ namespace PelteVio.Tests
             {
                 Ui.Fresh();
                 MainForm form = Ui.Main();
-                foreach (string field in fields.Split(' '))
+                foreach (string field in fields.Split(';'))
                     Ui.Get<TextBox>(form, field.Split('=')[0]).Text = field.Split('=')[1];
                 using (Dialogs d = Password(password, button))
                 {

@@ -1,8 +1,9 @@
 // Stand-in for the reader, a device these machines lack. It answers RT150Comm's frames on its
 // standard input and output, which socat joins to a pseudo-terminal linked as COM<n>:
-//   socat pty,link=COM5,rawer EXEC:"mono Reader.exe COM5 [--app ID.VERSION] [--transponder FILE] [--rt150]"
+//   socat pty,link=COM5,rawer EXEC:"mono Reader.exe COM5 [--app ID.VERSION] [--transponder FILE] [--rt150] [--reject-slices]"
 // Files it keeps beside the link: LINK.app (the uploaded application), LINK.start (the START
-// configuration names), LINK.rt150 (the blocks of an RT150 update).
+// configuration names), LINK.rt150 (the blocks of an RT150 update). With --reject-slices it
+// refuses every slice of an application upload, yet still commits what it holds.
 // The reader checks the licence key, so it is the licence authority here, and like any licence
 // server stand-in it refuses every key.
 using System;
@@ -20,6 +21,7 @@ namespace Reader
         private static int appId = 5, appVersion = 5;
         private static string transponder;
         private static bool rt150;
+        private static bool rejectSlices;
         private static MemoryStream upload;
         private static SortedDictionary<int, byte[]> blocks = new SortedDictionary<int, byte[]>();
 
@@ -38,6 +40,8 @@ namespace Reader
                     transponder = args[++i];
                 else if (args[i] == "--rt150")
                     rt150 = true;
+                else if (args[i] == "--reject-slices")
+                    rejectSlices = true;
             }
             if (File.Exists(link + ".app"))
                 loaded(File.ReadAllBytes(link + ".app"));
@@ -95,6 +99,8 @@ namespace Reader
                 upload.Write(p, 1, 16);
                 reply(129);
             }
+            else if (p[0] == 0x01 && p.Length == 81 && upload != null && rejectSlices)
+                reply(0xFF);
             else if (p[0] == 0x01 && p.Length == 81 && upload != null)
             {
                 upload.Write(p, 1, 80);
