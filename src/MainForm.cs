@@ -26,7 +26,7 @@ namespace PelteVio
             "http://records.example/medical_record_config";
 
         public const String TORSAVIK_RAW_CONFIG_URL =
-            "http://records.example/medical_record_config_raw";
+            "https://records.example/medical_record_config_raw";
 
         public const String TORSAVIK_NAME_URL =
             "https://records.example/license/name?hash=";

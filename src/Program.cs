@@ -35,7 +35,7 @@ namespace PelteVio
             {
                 // Download the update file.
                 WebClient cli = new WebClient();
-                byte[] recv = cli.DownloadData("http://updates.example/medical_record_version");
+                byte[] recv = cli.DownloadData("https://updates.example/medical_record_version");
 
                 // The update file is not null, containing informations.
                 if (recv != null)
@@ -92,7 +92,7 @@ namespace PelteVio
                 {
                     // Configuration file.
                     WebClient cli = new WebClient();
-                    byte[] recv = cli.DownloadData("http://updates.example/medical_record_config");
+                    byte[] recv = cli.DownloadData("https://updates.example/medical_record_config");
 
                     // Convert data into a string[].
                     string text = System.Text.Encoding.UTF8.GetString(recv);

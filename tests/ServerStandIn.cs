@@ -12,8 +12,10 @@ namespace PelteVio.Tests
     {
         public static readonly int PORT = FreePort();
         private readonly Process server;
+        public readonly System.Collections.Concurrent.ConcurrentQueue<string> Requests = new System.Collections.Concurrent.ConcurrentQueue<string>();
 
         // Serves the shipped data, with the files given (name, content) put in its place, or removed.
+        // Requests holds the lines it logs, whole once it is disposed.
         public ServerStandIn(params string[] replaced)
         {
             string data = Path.Combine(Environment.CurrentDirectory, "data");
@@ -27,11 +29,12 @@ namespace PelteVio.Tests
                     File.WriteAllText(Path.Combine(data, replaced[i]), replaced[i + 1]);
 
             ProcessStartInfo start = new ProcessStartInfo("mono",
-                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server.exe") + " " + PORT + " " + data);
+                Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Server.exe") + " " + PORT + " " + data + " "
+                + Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "tls", "server.pfx"));
             start.UseShellExecute = false;
             start.RedirectStandardOutput = true;   // drained: a full pipe would stop the server
             server = Process.Start(start);
-            server.OutputDataReceived += (sender, e) => { };
+            server.OutputDataReceived += (sender, e) => { if (e.Data != null) Requests.Enqueue(e.Data); };
             server.BeginOutputReadLine();
             for (int i = 0; i < 50; i++)
             {

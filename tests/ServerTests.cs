@@ -17,7 +17,8 @@ namespace PelteVio.Tests
                 Ui.Fresh();
                 Properties.Settings.Default.ConfigVersion = saved;
                 Properties.Settings.Default.Save();
-                using (new ServerStandIn())
+                ServerStandIn server;
+                using (server = new ServerStandIn())
                 {
                     // As Program.Main does.
                     Splash splash = new Splash("Medical Record. Version 1.03", Lang.get(Lang.CHECK_UPDATES), 0);
@@ -25,6 +26,7 @@ namespace PelteVio.Tests
                     Ui.Call(typeof(Program), "checkVersion", splash);
                     splash.close();
                 }
+                Assert.Contains("CONNECT updates.example:443", server.Requests);   // over TLS only
                 Properties.Settings.Default.Reload();
                 Assert.Equal(1, Properties.Settings.Default.ConfigVersion);
                 MainForm form = Ui.Main();
@@ -42,7 +44,8 @@ namespace PelteVio.Tests
             Ui.Run(() =>
             {
                 Ui.Fresh();
-                using (served == null ? new ServerStandIn()
+                ServerStandIn server;
+                using (server = served == null ? new ServerStandIn()
                     : new ServerStandIn("medical_record_config_raw", served == "" ? null : new string('x', int.Parse(served))))
                 using (new ReaderStandIn("--rt150"))
                 {
@@ -58,6 +61,7 @@ namespace PelteVio.Tests
                         Assert.False(File.Exists(ReaderStandIn.LINK + ".rt150"));
                     form.Close();
                 }
+                Assert.Contains("CONNECT records.example:443", server.Requests);   // over TLS only
             });
         }
     }
