@@ -198,9 +198,13 @@ namespace PelteVio
             catch (Exception) { }
         }
 
+        /// <summary>
+        /// A reader that does not answer in time gives -1, which no caller takes for a reply.
+        /// </summary>
         public int ReadByte()
         {
-            return m_port.ReadByte();
+            try { return m_port.ReadByte(); }
+            catch (TimeoutException) { return -1; }
         }
 
         public int Read(byte[] buffer, int offset, int count)

@@ -62,6 +62,7 @@ namespace PelteVio.Tests
         [InlineData("none", "No transponder found", "")]
         [InlineData("silent", "No reader found", "")]
         [InlineData("nolink", "Error, no serial port found. Please connect the reader and turn it on ...", "")]
+        [InlineData("rt150", "Failed to update", "")]   // no answer to the application upload
         public void ReadErrors(string reader, string message, string code)
         {
             Ui.Run(() =>
@@ -72,6 +73,8 @@ namespace PelteVio.Tests
                     standIn = new ReaderStandIn("--transponder", ReaderStandIn.Transponder(123456789012, 250, null));
                 else if (reader == "none")
                     standIn = new ReaderStandIn();
+                else if (reader == "rt150")
+                    standIn = new ReaderStandIn("--rt150");
                 else if (reader == "silent")
                     standIn = ReaderStandIn.Running("sleep 60");
                 using (standIn)

@@ -36,10 +36,11 @@ namespace PelteVio.Tests
         }
 
         [Theory]
-        [InlineData(null, "Success")]
-        [InlineData("100", "Bad configuration file downloaded from internet")]
-        [InlineData("", "Could not download configuration from internet")]   // not served
-        public void UpdateRT150(string served, string message)
+        [InlineData(null, true, "Success")]
+        [InlineData(null, false, "Unexpected answer received from RT150.")]   // another reader
+        [InlineData("100", true, "Bad configuration file downloaded from internet")]
+        [InlineData("", true, "Could not download configuration from internet")]   // not served
+        public void UpdateRT150(string served, bool rt150, string message)
         {
             Ui.Run(() =>
             {
@@ -47,7 +48,7 @@ namespace PelteVio.Tests
                 ServerStandIn server;
                 using (server = served == null ? new ServerStandIn()
                     : new ServerStandIn("medical_record_config_raw", served == "" ? null : new string('x', int.Parse(served))))
-                using (new ReaderStandIn("--rt150"))
+                using (rt150 ? new ReaderStandIn("--rt150") : new ReaderStandIn())
                 {
                     MainForm form = Ui.Main();
                     using (Dialogs d = new Dialogs())
@@ -55,7 +56,7 @@ namespace PelteVio.Tests
                         Ui.Get<ToolStripMenuItem>(form, "updateRT150MenuItem").PerformClick();
                         Assert.Equal(message, d.Text);
                     }
-                    if (served == null)
+                    if (served == null && rt150)
                         Assert.Equal(File.ReadAllBytes("data/medical_record_config_raw"), File.ReadAllBytes(ReaderStandIn.LINK + ".rt150"));
                     else
                         Assert.False(File.Exists(ReaderStandIn.LINK + ".rt150"));
