@@ -31,7 +31,7 @@ namespace Server
                 new Thread(() =>
                 {
                     try { using (client) serve(client.GetStream(), data, certificate); }
-                    catch (IOException) { }   // the client hung up
+                    catch (Exception) { }   // the client hung up, or refused the certificate
                 }).Start();
             }
         }
