@@ -60,8 +60,9 @@ namespace PelteVio
                         string rest = text.Substring(url + 7);
                         
                         // Cut the URL at the end of the line.
-                        if (rest.IndexOf('\n') >= 0)
-                            rest = rest.Substring(0, rest.IndexOf('\n'));
+                        int end = rest.IndexOf('\n');
+                        if (end >= 0)
+                            rest = rest.Substring(0, end);
 
                         // Open the updated Web site and exit.
                         Uri link;

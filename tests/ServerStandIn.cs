@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Diagnostics;
 using System.IO;
 using System.Net;
@@ -12,7 +13,7 @@ namespace PelteVio.Tests
     {
         public static readonly int PORT = FreePort();
         private readonly Process server;
-        public readonly System.Collections.Concurrent.ConcurrentQueue<string> Requests = new System.Collections.Concurrent.ConcurrentQueue<string>();
+        public readonly ConcurrentQueue<string> Requests = new ConcurrentQueue<string>();
 
         // Serves the shipped data, with the files given (name, content) put in its place, or removed.
         // Requests holds the lines it logs, whole once it is disposed.
