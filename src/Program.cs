@@ -17,7 +17,7 @@ namespace PelteVio
             Lang.init(Properties.Settings.Default.Language);
 
             // Check version !
-            Splash splash = new Splash("Medical Record. Version 1.03", Lang.get(Lang.CHECK_UPDATES), 1000);
+            Splash splash = new Splash(MainForm.APPLICATION_TITLE, Lang.get(Lang.CHECK_UPDATES), 1000);
             splash.show();
             checkVersion(splash);
             splash.close();
@@ -49,12 +49,12 @@ namespace PelteVio
                     int vers = Int32.Parse(s);
 
                     // If the version is outdated then exit.
-                    if (103 < vers)
+                    if (MainForm.TORSAVIK_PC_APPLICATION_VERSION < vers)
                     {
                         splash.close();
-                        Form s_show = new Form();
-                        s_show.TopMost = true;
-                        MessageBox.Show(s_show, Lang.get(Lang.OUTDATED), Lang.get(Lang.ERROR));
+                        Form owner = new Form();
+                        owner.TopMost = true;
+                        MessageBox.Show(owner, Lang.get(Lang.OUTDATED), Lang.get(Lang.ERROR));
 
                         int url = text.IndexOf("PC_URL=");
                         string rest = text.Substring(url + 7);
