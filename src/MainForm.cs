@@ -833,7 +833,7 @@ namespace PelteVio
                 // Try port in native mode
                 foreach (PortInfo info in infos)
                 {
-                    if ((int)info.bus == 0 && !sorted_list.Contains(info))
+                    if (info.bus == Bus.USB && !sorted_list.Contains(info))
                     {
                         sorted_list.Add(info);
                     }
@@ -1166,7 +1166,7 @@ namespace PelteVio
                 // Try port in native mode
                 foreach (PortInfo info in infos)
                 {
-                    if ((int)info.bus == 0 && !sorted_list.Contains(info))
+                    if (info.bus == Bus.USB && !sorted_list.Contains(info))
                     {
                         sorted_list.Add(info);
                     }
@@ -1414,7 +1414,7 @@ namespace PelteVio
             // Try port in native mode
             foreach (PortInfo info in ports)
             {
-                if ((int)info.bus == 0 && !sorted_list.Contains(info))
+                if (info.bus == Bus.USB && !sorted_list.Contains(info))
                 {
                     sorted_list.Add(info);
                 }
