@@ -134,7 +134,7 @@ namespace PelteVio
                 try
                 {
                     m_port.Write(request, 0, request.Length);
-                    int answer = (int)m_port.ReadByte();
+                    int answer = m_port.ReadByte();
                     if (answer == 0x80)
                     {
                         m_port.ReadTimeout = 2500;
@@ -156,12 +156,12 @@ namespace PelteVio
             try
             {
                 m_port.Write(request, 0, request.Length);
-                int answer = (int)m_port.ReadByte();
+                int answer = m_port.ReadByte();
                 if (answer == 0x84)
                 {
                     AppInfo info = new AppInfo();
-                    info.id = (int)m_port.ReadByte();
-                    info.version = (int)m_port.ReadByte();
+                    info.id = m_port.ReadByte();
+                    info.version = m_port.ReadByte();
                     return info;
                 }
             }

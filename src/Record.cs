@@ -222,10 +222,10 @@ namespace PelteVio
         public void deserialize(byte[] ser)
         {
             // Decompress the veterinary number and the configuration as 32 bits.
-            vet_number = (((int)ser[0]) << 19)
-                       | (((int)ser[1]) << 11)
-                       | (((int)ser[2]) << 3)
-                       | ((((int)ser[3]) & 0xE0) >> 5);
+            vet_number = (ser[0] << 19)
+                       | (ser[1] << 11)
+                       | (ser[2] << 3)
+                       | ((ser[3] & 0xE0) >> 5);
             cfg = ser[3] & 0x1F;
 
             // Decompress the phone number as 42 bits.
@@ -324,8 +324,8 @@ namespace PelteVio
                 // Return the equality test.
                 return vet_number == r.vet_number
                     && cfg == r.cfg
-                    && phone_number_equals != false
-                    && vaccines_equals != false
+                    && phone_number_equals
+                    && vaccines_equals
                     && plus == r.plus
                     && desexed == r.desexed;
             }
