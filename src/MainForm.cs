@@ -748,7 +748,7 @@ namespace PelteVio
                     byte[] fdxId = new byte[8];
                     byte[] buffer = new byte[18];
                     m_uid = new byte[4];
-                    System.Threading.Thread.Sleep(1000);
+                    Thread.Sleep(1000);
                     comm.Read(fdxId, 0, fdxId.Length);
                     comm.Read(buffer, 0, buffer.Length);
                     comm.Read(m_uid, 0, m_uid.Length);
@@ -760,7 +760,7 @@ namespace PelteVio
                 {
                     byte[] fdxId = new byte[8];
                     m_uid = new byte[4];
-                    System.Threading.Thread.Sleep(750);
+                    Thread.Sleep(750);
                     comm.Read(fdxId, 0, fdxId.Length);
                     comm.Read(m_uid, 0, m_uid.Length);
                     resetBoxes();
@@ -1568,7 +1568,7 @@ namespace PelteVio
 
             byte[] cfgname = new byte[12];
             get_cfg_names(0, cfgname, eeprom);
-            System.Windows.Forms.MessageBox.Show(System.Text.Encoding.Default.GetString(cfgname));
+            MessageBox.Show(Encoding.Default.GetString(cfgname));
         }
 
         private void comboConn_DropDown(object sender, EventArgs e)
@@ -1699,7 +1699,7 @@ namespace PelteVio
             {
                 ToolStripMenuItem menu = (ToolStripMenuItem)countryMenuItem.DropDownItems[i];
                 ToolStripMenuItem source = (ToolStripMenuItem)sender;
-                menu.Checked = (object)menu == (object)source;
+                menu.Checked = menu == source;
                 if (menu.Checked)
                 {
                     mCountry = i;
