@@ -119,7 +119,7 @@ namespace PelteVio
                         // DO NOTHING == DISK ERROR SAVING CONFIGS.
                     }
                 }
-                catch (System.Exception)
+                catch (Exception)
                 {
                     // DO NOTHING == NO INTERNET WORKING.
                 }
