@@ -21,7 +21,7 @@ namespace PelteVio.Tests
                 using (server = new ServerStandIn())
                 {
                     // As Program.Main does.
-                    Splash splash = new Splash("Medical Record. Version 1.03", Lang.get(Lang.CHECK_UPDATES), 0);
+                    Splash splash = new Splash(MainForm.APPLICATION_TITLE, Lang.get(Lang.CHECK_UPDATES), 0);
                     splash.show();
                     Ui.Call(typeof(Program), "checkVersion", splash);
                     splash.close();

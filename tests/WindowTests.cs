@@ -18,7 +18,7 @@ namespace PelteVio.Tests
                 File.WriteAllText("COM7", "");
                 MainForm form = Ui.Main();
                 ComboBox vac = Ui.Get<ComboBox>(form, "comboVac");
-                Assert.Equal(new object[] { "0: Basic" }, vac.Items.Cast());
+                Assert.Equal(new[] { "0: Basic" }, vac.Items.Captions());
                 Assert.Equal("Rabies [RAB]", Ui.Get<Label>(form, "labelVac0").Text);
                 ComboBox conn = Ui.Get<ComboBox>(form, "comboConn");
                 Assert.Equal(new[] { "Automatic", "COM7 (USB)" }, conn.Items.Captions());
@@ -52,7 +52,7 @@ namespace PelteVio.Tests
                 Assert.Equal("Leptospirosis [LEP]", Ui.Get<Label>(form, "labelVac0").Text);
 
                 Ui.Click(form, "frenchMenuItem_Click");
-                Assert.Equal(new object[] { "Non", "Oui" }, Ui.Get<ComboBox>(form, "comboCas").Items.Cast());
+                Assert.Equal(new[] { "Non", "Oui" }, Ui.Get<ComboBox>(form, "comboCas").Items.Captions());
                 form.Close();
             });
         }
@@ -247,13 +247,6 @@ namespace PelteVio.Tests
 
     static class Items
     {
-        public static object[] Cast(this ComboBox.ObjectCollection items)
-        {
-            object[] all = new object[items.Count];
-            items.CopyTo(all, 0);
-            return all;
-        }
-
         public static string[] Captions(this ComboBox.ObjectCollection items)
         {
             string[] all = new string[items.Count];
