@@ -99,12 +99,15 @@ namespace Reader
                 upload.Write(p, 1, 16);
                 reply(129);
             }
-            else if (p[0] == 0x01 && p.Length == 81 && upload != null && rejectSlices)
-                reply(0xFF);
             else if (p[0] == 0x01 && p.Length == 81 && upload != null)
             {
-                upload.Write(p, 1, 80);
-                reply(130);
+                if (rejectSlices)
+                    reply(0xFF);
+                else
+                {
+                    upload.Write(p, 1, 80);
+                    reply(130);
+                }
             }
             else if (p[0] == 0x02 && p.Length == 1 && upload != null)
             {
